@@ -1,0 +1,51 @@
+/*
+ * Releasing the pointer hides the button and, half a second later, swaps the flag for the arrow
+ * and plays the click clip. After another 1.1 seconds the success object is shown.
+ */
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class stopfort : MonoBehaviour, IPointerUpHandler
+{
+    AudioSource audio;
+    public AudioClip click;
+    /// <summary>
+    /// Goes false at the swap and back to true only when show runs, so a repeat after3second call
+    /// in that 1.1 second window changes nothing.
+    /// </summary>
+    bool pizda = true;
+    public GameObject flag;
+    public GameObject arrow;
+    public GameObject success;
+    public GameObject button;
+    // Start is called before the first frame update
+    void Start()
+    {
+        audio = GetComponent<AudioSource>();
+    }
+
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        Invoke("after3second", 0.5f);
+        button.SetActive(false);
+    }
+
+    void after3second()
+    {
+        if (pizda)
+        {
+            flag.SetActive(false);
+            arrow.SetActive(true);
+            Invoke("show", 1.1f);
+            pizda = false;
+            audio.clip = click;
+            audio.Play();
+        }
+    }
+
+    void show()
+    {
+        success.SetActive(true);
+        pizda = true;
+    }
+}
