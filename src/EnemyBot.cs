@@ -53,10 +53,6 @@ public class EnemyBot : MonoBehaviour
 		randomjump = Random.Range(30, 105);
 		distance = Random.Range(6f, 23f);
 		randport = Random.Range(1500, 2000);
-		dist1 = Vector3.Distance(portal.transform.position, transform.position);
-		dist2 = Vector3.Distance(portal2.transform.position, transform.position);
-		if (dist1 < dist2) { needportal = false; }
-		if (dist1 > dist2) { needportal = true; }
 		coin = Random.Range(1, 12);
 		if (coin == 1) { hat1.SetActive(true); }
 		if (coin == 2) { hat2.SetActive(true); }
@@ -74,6 +70,10 @@ public class EnemyBot : MonoBehaviour
 		if (lvl == 3) { transform.position = new Vector3(Random.Range(-59f, -45f), 4.3f, -1); }
 		if (lvl == 4) { transform.position = new Vector3(Random.Range(-56f, -46f), 3.45f, -1); }
 		if (lvl == 5) { transform.position = new Vector3(Random.Range(-58f, -43f), 3.85f, -1); }
+		dist1 = Vector3.Distance(portal.transform.position, transform.position);
+		dist2 = Vector3.Distance(portal2.transform.position, transform.position);
+		if (dist1 < dist2) { needportal = false; }
+		if (dist1 > dist2) { needportal = true; }
 	}
 
 	void Update()

@@ -1,0 +1,239 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BattleTests : GameTest
+{
+	// The menu writes the saves, then the battle starts and waits out its start delay.
+	string Battle(params string[] commands) =>
+		Play("Scene1", new[] { "wait 0.1", "load Level1", "wait 1.6" }.Concat(commands).ToArray());
+
+	static Vector2 Velocity(string name) => Script<Rigidbody2D>(name).velocity;
+	static float Turn(string name, bool y = false) => y ? Obj(name).transform.localRotation.eulerAngles.y : Obj(name).transform.localRotation.eulerAngles.z;
+
+	[Fact]
+	public void BattleStartsInTheSavedLanguageWithHatsSpawnsAndAStartDelay()
+	{
+		Write("yaz.txt", "en");
+		Write("hat.txt", "7");
+		Play("Level3", "wait 0.1");
+		Assert.Equal("Abort a fight and accept defeat?", Text("canceltext"));
+		Assert.Equal("double coins", Text("morecoinfalse"));
+		Assert.Equal(new[] { 7 }, Enumerable.Range(1, 11).Where(i => Active("hat" + i)));
+		foreach (var who in new[] { "hero", "bot1", "bot2" })
+		{
+			Assert.Equal(4.3f, Pos(who).y, 3);
+			Assert.InRange(Pos(who).x, who == "hero" ? -59f : -59f, -45f);
+		}
+		foreach (var bot in new[] { "bot1", "bot2" })
+			Assert.Single(Enumerable.Range(1, 11).Where(i => Active(bot + "hat" + i)));
+
+		var (hero, bot1) = (Pos("hero"), Pos("bot1"));
+		Do("down btnright", "wait 1");
+		Assert.Equal(hero, Pos("hero"));
+		Assert.Equal(bot1, Pos("bot1"));
+		Do("wait 2");
+		Assert.True(Pos("hero").x > hero.x + 3);
+		Assert.Equal(-10f, Pos("maincamera").z, 2);
+		Assert.InRange(Pos("maincamera").x, Pos("hero").x - 1.5f, Pos("hero").x);
+	}
+
+	[Fact]
+	public void HeroRunsTurnsAndJumpsAndItsGunsAndHatFollow()
+	{
+		Battle();
+		var x = Pos("hero").x;
+		Do("down btnright", "wait 0.5");
+		Assert.InRange(Pos("hero").x - x, 1.4f, 1.8f);
+		Assert.Equal(180f, Turn("hero", true));
+		Assert.Equal(new Vector3(Pos("hero").x + 0.1f, Pos("hero").y - 0.17f, -1.19f).ToString(), Pos("gun1").ToString());
+		Assert.Equal(Pos("hero").x - 0.06f, Pos("hat1").x, 3);
+		x = Pos("hero").x;
+		Do("up btnright", "down btnleft", "wait 0.5", "up btnleft");
+		Assert.InRange(x - Pos("hero").x, 1.4f, 1.8f);
+		Assert.Equal(0f, Turn("hero", true));
+		Assert.Equal(-1.2f, Pos("gun1").z);
+
+		var y = Pos("hero").y;
+		Do("tap jumpbtn");
+		Assert.Equal(38f, Velocity("hero").y);
+		Assert.True(Pos("hero").y > y);
+		// Falling as gravity would have it: an air jump is taken only in the 0.3 s after a ground jump.
+		Script<Rigidbody2D>("hero").velocity = new Vector2(0, -5);
+		Do("tap jumpbtn");
+		Assert.Equal(38f, Velocity("hero").y);
+		Do("wait 0.3");
+		Script<Rigidbody2D>("hero").velocity = new Vector2(0, -5);
+		Do("tap jumpbtn");
+		Assert.Equal(-5f, Velocity("hero").y);
+	}
+
+	[Fact]
+	public void ButtonMovesSixUpWhileHeld()
+	{
+		Battle("down btnleft");
+		Assert.Equal(6f, Pos("btnleft").y);
+		Do("up btnleft");
+		Assert.Equal(0f, Pos("btnleft").y);
+	}
+
+	[Fact]
+	public void DeadHeroMovesNoMore()
+	{
+		Battle("touch hero water");
+		var x = Pos("hero").x;
+		Do("down btnright", "wait 0.5");
+		Assert.Equal(x, Pos("hero").x);
+		Assert.False(Active("gun1"));
+	}
+
+	[Fact]
+	public void BulletsFlyLeftOrRight()
+	{
+		Battle();
+		Spawn(Script<BulletGun>("gun3").bulletLeft);
+		Spawn(Script<BulletGun>("gun3").bulletRight);
+		Do("wait 0.5");
+		Assert.InRange(Pos("bulletleft(Clone)").x, -14f, -13f);
+		Assert.InRange(Pos("bulletright(Clone)").x, 13f, 14f);
+	}
+
+	[Fact]
+	public void ShellBurstsIntoDebrisOnAHitOrAfterItsTime()
+	{
+		Battle();
+		Spawn(Script<FireballGun>("gun4").bulletRight);
+		Do("wait 0.1");
+		Assert.Equal(27f, Velocity("shellright(Clone)").x);
+		var output = Do("touch shellright(Clone) ground");
+		Assert.Equal(3, Count("debris(Clone)"));
+		Assert.Contains("sound: boom", output);
+		Do("wait 0.3");
+		Assert.Equal(0, Count("shellright(Clone)"));
+		var debris = Velocity("debris(Clone)");
+		Assert.InRange(debris.x, -4f, 4f);
+		Assert.InRange(debris.y, 12f, 22f);
+
+		Spawn(Script<FireballGun>("gun4").bulletLeft);
+		Do("wait 1");
+		Assert.Equal(3, Count("debris(Clone)"));
+		Do("wait 0.2");
+		Assert.Equal(6, Count("debris(Clone)"));
+	}
+
+	[Fact]
+	public void BombBurstsOnlyOnTheHeroOrABot()
+	{
+		Battle();
+		Spawn(Script<EnemyBot>("bot1").gun4bulletLeft);
+		Do("touch bombleft(Clone) water");
+		Assert.Equal(0, Count("debris(Clone)"));
+		Do("touch bombleft(Clone) hero");
+		Assert.Equal(2, Count("debris(Clone)"));
+		Do("wait 0.35");
+		Assert.Equal(0, Count("bombleft(Clone)"));
+	}
+
+	[Fact]
+	public void HeroDiesOfTheTwentyFirstBulletAndTheFightIsLost()
+	{
+		Battle();
+		Spawn(Script<EnemyBot>("bot1").gun1bulletLeft);
+		var output = Do(Enumerable.Repeat("touch hero botshotleft(Clone)", 20).ToArray());
+		Assert.Contains("sound: damage (hero)", output);
+		Assert.DoesNotContain("sound: dead", output);
+		Assert.Contains("sound: dead (hero)", Do("touch hero botshotleft(Clone)"));
+		Do("wait 2.3");
+		Assert.Equal(0, Count("hero"));
+		Assert.False(Active("gameover"));
+		output = Do("wait 0.3");
+		Assert.True(Active("gameover"));
+		Assert.InRange(int.Parse(Text("textfalse")), 30, 64);
+		Assert.Contains("sound: lose (maincamera)", output);
+		Assert.False(Active("bot1"));
+	}
+
+	[Fact]
+	public void StarProtectsForTwoAndAHalfSecondsAndEnemiesBounce()
+	{
+		Battle();
+		Spawn(Script<EnemyBot>("bot1").gun1bulletLeft);
+		Do("touch hero star");
+		Assert.Equal(0, Count("star"));
+		Assert.Equal(30f, Velocity("hero").y);
+		var output = Do(Enumerable.Repeat("touch hero botshotleft(Clone)", 21).ToArray());
+		Assert.DoesNotContain("sound: damage", output);
+		Assert.Contains("sound: endstarsound (hero)", Do("wait 2.3"));
+		Do("touch hero enemy");
+		Assert.Equal(24f, Velocity("hero").y);
+		Assert.Contains("sound: damage (hero)", Do("wait 0.1"));
+	}
+
+	[Fact]
+	public void WaterKillsWithASplash()
+	{
+		var output = Battle("touch hero water");
+		Assert.Contains("sound: splash (hero)", output);
+		Assert.Equal(5, Count("splash(Clone)"));
+		Do("wait 2.6");
+		Assert.True(Active("gameover"));
+	}
+
+	[Fact]
+	public void BotsRunToTheNearerPortal()
+	{
+		Play("Scene1", "wait 0.1", "load Level1", "wait 0.1");
+		foreach (var bot in new[] { "bot1", "bot2" })
+		{
+			var portal = new[] { "portal", "portal2" }.OrderBy(p => Math.Abs(Pos(p).x - Pos(bot).x)).First();
+			Do("wait 5");
+			Assert.InRange(Pos(bot).x, Pos(portal).x - 0.3f, Pos(portal).x + 0.3f);
+		}
+	}
+
+	[Fact]
+	public void BotDiesOfItsTwentyFifthHitShowsPlusOneAndGoes()
+	{
+		Battle();
+		Spawn(Script<TwinBlastGun>("gun1").bulletLeft);
+		var output = Do(Enumerable.Repeat("touch bot1 shotleft(Clone)", 24).ToArray());
+		Assert.DoesNotContain("sound: dead", output);
+		Assert.Contains("sound: dead (bot1)", Do("touch bot1 shotleft(Clone)"));
+		Do("wait 1");
+		Assert.True(Active("bot1plusone"));
+		Do("wait 2");
+		Assert.Equal(0, Count("bot1"));
+		Assert.False(Obj("bot1plusone").activeSelf);
+		Assert.False(Active("win"));
+	}
+
+	[Fact]
+	public void FightIsWonWhenBothBotsAreGoneAndTheCoinsCanBeDoubledAndKept()
+	{
+		var output = Battle("touch bot1 water", "touch bot2 water", "wait 3.2");
+		Assert.True(Active("win"));
+		Assert.False(Active("gameover"));
+		Assert.Contains("sound: winer (maincamera)", output);
+		var coins = int.Parse(Text("textwin"));
+		Assert.InRange(coins, 300, 349);
+		Do("tap doublewin");
+		Assert.Equal((coins * 2).ToString(), Text("textwin"));
+		Assert.False(Active("doublewin"));
+		Do("tap finishwin");
+		Assert.Equal((1000 + coins * 2).ToString(), Save("mon.txt"));
+		Assert.Equal("Scene1", Engine.scene);
+	}
+
+	[Fact]
+	public void LeavingTheFightReturnsToTheMenuWithoutCoins()
+	{
+		Battle("tap pause");
+		Assert.True(Active("cancelpanel"));
+		Do("tap cancelbtn");
+		Assert.False(Active("cancelpanel"));
+		Do("tap pause", "tap backmenu");
+		Assert.Equal("Scene1", Engine.scene);
+		Assert.Equal("1000", Save("mon.txt"));
+	}
+}
