@@ -43,6 +43,7 @@ public static class Scenes
 		var mc = Make<menucamera>(Obj("maincamera", "MainCamera"), m =>
 		{
 			m.topscore = 10000;
+			m.checkuri = Environment.GetEnvironmentVariable("CHECK_URI") ?? "http://127.0.0.1";
 			m.checkbox = Obj("checkbox", parent: settings).AddComponent<Toggle>();
 			m.InputF = Obj("InputF", parent: settings).AddComponent<InputField>();
 			m.Drop = Obj("Drop", parent: settings).AddComponent<Dropdown>();

@@ -79,9 +79,10 @@ public class menucamera : MonoBehaviour {
 	private int forhat;
 	public GameObject textad;
 	public GameObject btntextad;
+	public string checkuri = "http://google.com";
 	// Use this for initialization
 	void Start () {
-		if (GetHtmlFromUri("http://google.com") == "") {
+		if (GetHtmlFromUri(checkuri) == "") {
 			wifi = false;
 		} else {
 			wifi=true;

@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -77,6 +80,49 @@ public class MenuTests : GameTest
 		Assert.True(Active("rankPanel10"));
 		Assert.False(Active("nextlevelpanel"));
 		Assert.Equal("Highest rank", Text("highlevel"));
+	}
+
+	[Fact]
+	public void RatingOfflineShowsQuestionMarks()
+	{
+		Menu();
+		Menu();
+		Assert.Equal("???", Text("top"));
+		Assert.Equal("1000", Text("wini"));
+	}
+
+	[Fact]
+	public void RatingOnlineShowsTop100ASadFaceOrTheGap()
+	{
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		using var server = new HttpListener();
+		server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+		server.Start();
+		Task.Run(async () =>
+		{
+			while (server.IsListening)
+			{
+				var context = await server.GetContextAsync();
+				context.Response.OutputStream.Write("online"u8);
+				context.Response.Close();
+			}
+		});
+		Environment.SetEnvironmentVariable("CHECK_URI", "http://127.0.0.1:" + port + "/");
+
+		Menu();
+		Assert.Equal("9000", Text("top"));
+		Write("mon.txt", "10200");
+		Menu();
+		Assert.Equal("TOP100", Text("top"));
+		Write("mon.txt", "500");
+		Menu();
+		Assert.Equal(":(", Text("top"));
+		Write("mon.txt", "5000");
+		Menu();
+		Assert.InRange(int.Parse(Text("top")), 5000 - 137, 5000 + 177);
 	}
 
 	[Fact]
