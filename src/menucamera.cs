@@ -487,6 +487,40 @@ public class menucamera : MonoBehaviour {
 			sr.Close ();
 			sethat ();
 		}
+		checkbox.onValueChanged.AddListener (savemusic);
+		InputF.onEndEdit.AddListener (savenickname);
+		Drop.onValueChanged.AddListener (savelanguage);
+	}
+	private void savemusic(bool on)
+	{
+		sw = new StreamWriter(Application.persistentDataPath+"/toggle.txt");
+		if (on) {
+			sw.Write("on");
+			GameObject.FindGameObjectWithTag("GameController").GetComponent<soundforever>().StartMusic();
+		} else {
+			sw.Write("off");
+			GameObject.FindGameObjectWithTag("GameController").GetComponent<soundforever>().StopMusic();
+		}
+		sw.Close ();
+	}
+	private void savenickname(string nickname)
+	{
+		sw = new StreamWriter(Application.persistentDataPath+"/ima.txt");
+		sw.Write(nickname);
+		sw.Close ();
+		text2.GetComponent<Text>().text=nickname;
+	}
+	private void savelanguage(int index)
+	{
+		sw = new StreamWriter(Application.persistentDataPath+"/yaz.txt");
+		if (index == 0) {
+			sw.Write ("en");
+		}
+		if (index == 1) {
+			sw.Write ("ru");
+		}
+		sw.Close ();
+		Application.LoadLevel("Scene1");
 	}
 	private void sethat()
 	{

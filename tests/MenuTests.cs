@@ -241,6 +241,51 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void MusicToggleIsSavedAndStopsOrStartsTheMusic()
+	{
+		Menu("tap btnsettings", "toggle checkbox");
+		Assert.Equal("off", Save("toggle.txt"));
+		Assert.False(Script<AudioSource>("music").isPlaying);
+		var output = Menu();
+		Assert.DoesNotContain("sound: music", output);
+		Assert.False(Script<Toggle>("checkbox").isOn);
+		output = Do("tap btnsettings", "toggle checkbox");
+		Assert.Equal("on", Save("toggle.txt"));
+		Assert.Contains("sound: music (music)", output);
+	}
+
+	[Fact]
+	public void OneMusicPlayerFromTheLoadScreenToTheMenuAndBackFromABattle()
+	{
+		var output = Play("Load", "tap logo", "wait 0.1", "load Level1", "wait 0.1", "tap pause", "tap backmenu", "wait 0.1");
+		Assert.Equal("Scene1", Engine.scene);
+		Assert.Single(GameObject.FindGameObjectsWithTag("GameController"));
+		Assert.Equal(1, Lines(output, "sound: music (music)"));
+	}
+
+	[Fact]
+	public void NicknameIsSavedShownAndKept()
+	{
+		Menu("tap btnsettings", "type InputF Dusty Junior");
+		Assert.Equal("Dusty Junior", Save("ima.txt"));
+		Assert.Equal("Dusty Junior", Text("text2"));
+		Menu();
+		Assert.Equal("Dusty Junior", Text("text2"));
+	}
+
+	[Fact]
+	public void ChosenLanguageIsSavedAndTurnsTheMenuAndTheBattle()
+	{
+		Menu("tap btnsettings", "choose Drop 1", "wait 0.1");
+		Assert.Equal("ru", Save("yaz.txt"));
+		Assert.Equal("фортуна", Text("fortunename"));
+		Assert.Equal("Ленивый воин", Text("nameuro"));
+		Do("load Level1", "wait 0.1");
+		Assert.Equal("Прервать бой и принять поражение?", Text("canceltext"));
+		Assert.Equal("удвоить монеты", Text("morecointrue"));
+	}
+
+	[Fact]
 	public void MenuButtonsSwitchTabsOpenAndClosePanelsClickAndQuit()
 	{
 		var output = Menu("tap tabhats");
