@@ -134,6 +134,9 @@ public static class Scenes
 
 		// The bots, with guns and hats of their own, and the portals they run to.
 		GameObject portal = At(Obj("portal"), -54, height, -1), portal2 = At(Obj("portal2"), -44, height, -1);
+		var guns = new[] { 1, 3, 4, 5, 7 }.Select(n => Solid(Engine.Prefab("gun" + n + "portal"), true)).ToArray();
+		foreach (var p in new[] { portal, portal2 })
+			Make<gunportal>(p, g => { g.gun1portal = guns[0]; g.gun3portal = guns[1]; g.gun4portal = guns[2]; g.gun5portal = guns[3]; g.gun7portal = guns[4]; });
 		GameObject botShotLeft = Shot<bullet1>("botshotleft", "bullet"), botShotRight = Shot<bullet2>("botshotright", "bullet");
 		GameObject bombLeft = Shot<BombProjectile>("bombleft", "bullet4", s => { s.speed = -27; s.afterFireBall = debris; });
 		GameObject bombRight = Shot<BombProjectile>("bombright", "bullet4", s => s.afterFireBall = debris);

@@ -9,6 +9,13 @@ public class BattleTests : GameTest
 	string Battle(params string[] commands) =>
 		Play("Scene1", new[] { "wait 0.1", "load Level1", "wait 1.6" }.Concat(commands).ToArray());
 
+	// The hero takes a copy of that gun's portal, as one from a portal.
+	string Arm(string gun, string who = "hero")
+	{
+		Spawn((GameObject)typeof(gunportal).GetField(gun + "portal").GetValue(Script<gunportal>("portal")));
+		return Do("touch " + who + " " + gun + "portal(Clone)");
+	}
+
 	static Vector2 Velocity(string name) => Script<Rigidbody2D>(name).velocity;
 	static float Turn(string name, bool y = false) => y ? Obj(name).transform.localRotation.eulerAngles.y : Obj(name).transform.localRotation.eulerAngles.z;
 
@@ -86,6 +93,62 @@ public class BattleTests : GameTest
 		Do("down btnright", "wait 0.5");
 		Assert.Equal(x, Pos("hero").x);
 		Assert.False(Active("gun1"));
+	}
+
+	[Fact]
+	public void EachPortalPutsOutAGunThatTheHeroOrABotTakesAndAnotherLater()
+	{
+		Play("Scene1", "wait 0.1", "load Level1", "wait 0.1");
+		var clones = Engine.Objects.Where(o => o.name.EndsWith("portal(Clone)")).ToList();
+		Assert.Equal(new[] { Pos("portal").x, Pos("portal2").x }, clones.Select(c => c.transform.position.x).OrderBy(x => x));
+		var gun = clones[0].name.Substring(0, 4);
+		Do("touch hero " + clones[0].name);
+		Assert.True(Active(gun));
+		Assert.True(Active("firebtn"));
+		Assert.Single(Engine.Objects.Where(o => o.name.EndsWith("portal(Clone)")));
+		Do("wait 3.1");
+		Assert.Equal(2, Engine.Objects.Count(o => o.name.EndsWith("portal(Clone)")));
+
+		var other = Engine.Objects.First(o => o.name.EndsWith("portal(Clone)")).name;
+		Do("wait 1.5", "touch bot1 " + other);
+		Assert.True(Active("bot1" + other.Substring(0, 4)));
+		Assert.Contains("(bot1", Do("wait 5"));
+	}
+
+	[Theory]
+	[InlineData("gun1", "gun1boom", "shot", 0.55)]
+	[InlineData("gun3", "gun3boom", "bullet", 1.05)]
+	[InlineData("gun4", "gun4boom", "shell", 1.2)]
+	[InlineData("gun5", "boom", "boom", 0.9)]
+	public void GunFiresToTheSideTheHeroFacesWithSoundReloadMarkAndReloadTime(string gun, string clip, string shot, double reload)
+	{
+		Battle();
+		Arm(gun);
+		var output = Do("down firebtn");
+		Assert.Equal(1, output.Split('\n').Count(l => l.StartsWith("sound: " + clip) && l.EndsWith("(" + gun + ")")));
+		Assert.True(Pos(shot + "left(Clone)").x < Pos("hero").x);
+		Assert.Equal(0, Count(shot + "right(Clone)"));
+		Assert.True(Active("reloadgun"));
+		Assert.DoesNotContain("sound: " + clip, Do("wait " + (reload - 0.05)));
+		Assert.Contains("sound: " + clip, Do("wait 0.1", "up firebtn"));
+
+		Do("down btnright", "wait 0.1", "up btnright", "wait " + reload, "down firebtn", "up firebtn");
+		Assert.True(Pos(shot + "right(Clone)").x > Pos("hero").x);
+		Do("wait " + reload);
+		Assert.False(Active("reloadgun"));
+	}
+
+	[Fact]
+	public void SpinningGunTurnsAndSoundsWhileTheFireButtonIsHeld()
+	{
+		Battle();
+		Arm("gun7");
+		var output = Do("down firebtn", "wait 0.35");
+		Assert.Equal(2, Lines(output, "sound: boom1 (gun7)"));
+		Assert.NotEqual(0f, Turn("gun7"));
+		var turn = Turn("gun7");
+		Do("up firebtn", "wait 0.2");
+		Assert.Equal(turn, Turn("gun7"));
 	}
 
 	[Fact]
@@ -193,6 +256,31 @@ public class BattleTests : GameTest
 	}
 
 	[Fact]
+	public void ArmedBotChasesTheHeroAndFiresAtIt()
+	{
+		Play("Scene1", "wait 0.1", "load Level1", "wait 0.1");
+		Arm("gun1", "bot1");
+		Assert.True(Active("bot1gun1"));
+		// Both a little off the ground, where the bot takes no random jumps.
+		var bot = Pos("bot1") + new Vector3(0, 1, 0);
+		Obj("bot1").transform.position = bot;
+		Obj("hero").transform.position = bot + new Vector3(30, 0, 0);
+		Do("wait 3");
+		Assert.Equal(180f, Turn("bot1", true));
+		Assert.True(Pos("bot1").x > bot.x + 3);
+		var output = "";
+		for (int i = 0; i < 50 && !output.Contains("sound: gun1boom (bot1)"); i++) output += Do("wait 0.1");
+		Assert.Contains("sound: gun1boom (bot1)", output);
+		Assert.True(Pos("botshotright(Clone)").x > Pos("bot1").x);
+
+		Obj("hero").transform.position = Pos("bot1") - new Vector3(30, 0, 0);
+		var x = Pos("bot1").x;
+		Do("wait 1");
+		Assert.Equal(0f, Turn("bot1", true));
+		Assert.True(Pos("bot1").x < x - 2);
+	}
+
+	[Fact]
 	public void BotDiesOfItsTwentyFifthHitShowsPlusOneAndGoes()
 	{
 		Battle();
@@ -206,6 +294,23 @@ public class BattleTests : GameTest
 		Assert.Equal(0, Count("bot1"));
 		Assert.False(Obj("bot1plusone").activeSelf);
 		Assert.False(Active("win"));
+	}
+
+	[Fact]
+	public void BotSpinningGunTurnsInBursts()
+	{
+		Battle();
+		Arm("gun7", "bot1");
+		var output = "";
+		var turns = new System.Collections.Generic.List<float>();
+		for (int i = 0; i < 100; i++)
+		{
+			output += Do("wait 0.1");
+			turns.Add(Turn("bot1gun7"));
+		}
+		Assert.Contains("sound: boom1 (bot1gun7)", output);
+		Assert.Contains(turns.Zip(turns.Skip(1)), t => t.First != t.Second);
+		Assert.Contains(turns.Zip(turns.Skip(1)), t => t.First == t.Second);
 	}
 
 	[Fact]
