@@ -1,14 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class BattleTests : GameTest
 {
-	// The menu writes the saves, then the battle starts and waits out its start delay.
-	string Battle(params string[] commands) =>
-		Play("Scene1", new[] { "wait 0.1", "load Level1", "wait 1.6" }.Concat(commands).ToArray());
-
 	// The hero takes a copy of that gun's portal, as one from a portal.
 	string Arm(string gun, string who = "hero")
 	{
@@ -31,7 +28,7 @@ public class BattleTests : GameTest
 		foreach (var who in new[] { "hero", "bot1", "bot2" })
 		{
 			Assert.Equal(4.3f, Pos(who).y, 3);
-			Assert.InRange(Pos(who).x, who == "hero" ? -59f : -59f, -45f);
+			Assert.InRange(Pos(who).x, -59f, -45f);
 		}
 		foreach (var bot in new[] { "bot1", "bot2" })
 			Assert.Single(Enumerable.Range(1, 11).Where(i => Active(bot + "hat" + i)));
@@ -302,7 +299,7 @@ public class BattleTests : GameTest
 		Battle();
 		Arm("gun7", "bot1");
 		var output = "";
-		var turns = new System.Collections.Generic.List<float>();
+		var turns = new List<float>();
 		for (int i = 0; i < 100; i++)
 		{
 			output += Do("wait 0.1");

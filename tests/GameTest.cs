@@ -38,6 +38,13 @@ public abstract class GameTest : IDisposable
 		return output.ToString().Substring(from);
 	}
 
+	// The menu, after its first frame.
+	protected string Menu(params string[] commands) => Play("Scene1", new[] { "wait 0.1" }.Concat(commands).ToArray());
+
+	// The menu writes the saves, then the battle starts and waits out its start delay.
+	protected string Battle(params string[] commands) =>
+		Play("Scene1", new[] { "wait 0.1", "load Level1", "wait 1.6" }.Concat(commands).ToArray());
+
 	protected string Do(params string[] commands)
 	{
 		var from = output.ToString().Length;

@@ -5,9 +5,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-	string Battle(params string[] commands) =>
-		Play("Scene1", new[] { "wait 0.1", "load Level1", "wait 1.6" }.Concat(commands).ToArray());
-
 	// A bullet as a gun puts it out, to touch things with.
 	void Bullet() => Spawn(Script<BulletGun>("gun3").bulletLeft);
 

@@ -9,8 +9,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-	string Menu(params string[] commands) => Play("Scene1", new[] { "wait 0.1" }.Concat(commands).ToArray());
-
 	[Fact]
 	public void LoadScreenOpensScene1AfterThreeSecondsOrAtOnceOnATapOfTheLogo()
 	{
