@@ -62,8 +62,9 @@ public static class Program
 			case "leave": Engine.Touch(go, other, false); break;
 			case "toggle": go.GetComponent<Toggle>().isOn = !go.GetComponent<Toggle>().isOn; break;
 			case "type":
-				go.GetComponent<InputField>().text = w.Length > 2 ? w[2] : "";
-				go.GetComponent<InputField>().onEndEdit.Invoke(go.GetComponent<InputField>().text);
+				var field = go.GetComponent<InputField>();
+				field.text = w.Length > 2 ? w[2] : "";
+				field.onEndEdit.Invoke(field.text);
 				break;
 			case "choose": go.GetComponent<Dropdown>().value = int.Parse(w[2]); break;
 			default: Console.WriteLine("unknown command: " + w[0]); return;
@@ -77,12 +78,17 @@ public static class Program
 
 	static void Show(string name)
 	{
-		foreach (var go in Engine.Objects.Where(o => name == null ? o.activeInHierarchy && o.GetComponent<Text>() != null : o == Find(name)))
+		var shown = name == null ? Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Text>() != null).ToArray() : new[] { Find(name) };
+		if (shown.Length == 1 && shown[0] == null)
+		{
+			Console.WriteLine("no object: " + name);
+			return;
+		}
+		foreach (var go in shown)
 		{
 			var text = go.GetComponent<Text>();
 			Console.WriteLine(go.name + ": " + (go.activeInHierarchy ? "active " : "inactive ") + go.transform.position
 				+ (text != null ? " \"" + text.text + "\"" : ""));
 		}
-		if (name != null && Find(name) == null) Console.WriteLine("no object: " + name);
 	}
 }

@@ -78,7 +78,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public static GameObject Find(string name) => Engine.Live(o => o.name == name).FirstOrDefault();
 		public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
 		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Live(o => o.tag == tag).ToArray();
 	}
