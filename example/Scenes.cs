@@ -100,7 +100,8 @@ public static class Scenes
 		GameObject boomLeft = Shot<bullet1>("boomleft", "bullet5"), boomRight = Shot<bullet2>("boomright", "bullet5");
 
 		// The hero, its buttons and guns, and the camera that follows it.
-		var heroObj = Solid(Body(Obj("hero", "hero")));
+		// The hero's ground jump (impulse 38) rises about 4 and lands about a second later.
+		var heroObj = Solid(Body(Obj("hero", "hero"), 2.5f, 3));
 		heroObj.AddComponent<Animator>();
 		heroObj.AddComponent<Renderer>();
 		var cam = Solid(Obj("maincamera", "MainCamera"), true);
@@ -142,7 +143,8 @@ public static class Scenes
 		GameObject bombRight = Shot<BombProjectile>("bombright", "bullet4", s => s.afterFireBall = debris);
 		GameObject Bot(string name)
 		{
-			var bot = Solid(Body(Obj(name, "bot")));
+			// Heavier: a bot's jump (impulse 55) stays below the 3.3 at which it turns back to its portal.
+			var bot = Solid(Body(Obj(name, "bot"), 4.5f, 3));
 			bot.AddComponent<Animator>();
 			bot.AddComponent<Renderer>();
 			var spinner = Make<botgun7>(Solid(Obj(name + "gun7", "bullet7", active: false), true)).gameObject;
@@ -220,9 +222,11 @@ public static class Scenes
 		return go;
 	}
 
-	static GameObject Body(GameObject go)
+	static GameObject Body(GameObject go, float mass = 1, float gravityScale = 1)
 	{
-		go.AddComponent<Rigidbody2D>();
+		var body = go.AddComponent<Rigidbody2D>();
+		body.mass = mass;
+		body.gravityScale = gravityScale;
 		return go;
 	}
 

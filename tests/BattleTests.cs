@@ -14,6 +14,8 @@ public class BattleTests : GameTest
 	}
 
 	static Vector2 Velocity(string name) => Script<Rigidbody2D>(name).velocity;
+	// The hero's upward impulse, less the one fixed step of gravity that a command's frame may take.
+	static float Impulse() => Velocity("hero").y * Script<Rigidbody2D>("hero").mass;
 	static float Turn(string name, bool y = false) => y ? Obj(name).transform.localRotation.eulerAngles.y : Obj(name).transform.localRotation.eulerAngles.z;
 
 	[Fact]
@@ -61,16 +63,12 @@ public class BattleTests : GameTest
 
 		var y = Pos("hero").y;
 		Do("tap jumpbtn");
-		Assert.Equal(38f, Velocity("hero").y);
-		Assert.True(Pos("hero").y > y);
-		// Falling as gravity would have it: an air jump is taken only in the 0.3 s after a ground jump.
-		Script<Rigidbody2D>("hero").velocity = new Vector2(0, -5);
+		Assert.True(Pos("hero").y > y + 1);
+		// An air jump is taken only in the 0.3 s after a ground jump: a later tap keeps the landing time.
+		Do("wait 0.3", "tap jumpbtn", "wait 0.8");
+		Assert.Equal(y, Pos("hero").y, 3);
 		Do("tap jumpbtn");
-		Assert.Equal(38f, Velocity("hero").y);
-		Do("wait 0.3");
-		Script<Rigidbody2D>("hero").velocity = new Vector2(0, -5);
-		Do("tap jumpbtn");
-		Assert.Equal(-5f, Velocity("hero").y);
+		Assert.True(Pos("hero").y > y + 1);
 	}
 
 	[Fact]
@@ -169,11 +167,11 @@ public class BattleTests : GameTest
 		var output = Do("touch shellright(Clone) ground");
 		Assert.Equal(3, Count("debris(Clone)"));
 		Assert.Contains("sound: boom", output);
-		Do("wait 0.3");
-		Assert.Equal(0, Count("shellright(Clone)"));
 		var debris = Velocity("debris(Clone)");
 		Assert.InRange(debris.x, -4f, 4f);
-		Assert.InRange(debris.y, 12f, 22f);
+		Assert.InRange(debris.y, 12f - 0.2f, 22f); // less a fixed step of gravity
+		Do("wait 0.3");
+		Assert.Equal(0, Count("shellright(Clone)"));
 
 		Spawn(Script<FireballGun>("gun4").bulletLeft);
 		Do("wait 1");
@@ -221,12 +219,12 @@ public class BattleTests : GameTest
 		Spawn(Script<EnemyBot>("bot1").gun1bulletLeft);
 		Do("touch hero star");
 		Assert.Equal(0, Count("star"));
-		Assert.Equal(30f, Velocity("hero").y);
+		Assert.InRange(Impulse(), 28.5f, 30f);
 		var output = Do(Enumerable.Repeat("touch hero botshotleft(Clone)", 21).ToArray());
 		Assert.DoesNotContain("sound: damage", output);
 		Assert.Contains("sound: endstarsound (hero)", Do("wait 2.3"));
 		Do("touch hero enemy");
-		Assert.Equal(24f, Velocity("hero").y);
+		Assert.InRange(Impulse(), 22.5f, 24f);
 		Assert.Contains("sound: damage (hero)", Do("wait 0.1"));
 	}
 
@@ -249,6 +247,8 @@ public class BattleTests : GameTest
 			var portal = new[] { "portal", "portal2" }.OrderBy(p => Math.Abs(Pos(p).x - Pos(bot).x)).First();
 			Do("wait 5");
 			Assert.InRange(Pos(bot).x, Pos(portal).x - 0.3f, Pos(portal).x + 0.3f);
+			// Their random jumps come back down to the ground (top 2.8).
+			Assert.InRange(Pos(bot).y, 2.8f, 2.8f + 15);
 		}
 	}
 
@@ -258,9 +258,7 @@ public class BattleTests : GameTest
 		Play("Scene1", "wait 0.1", "load Level1", "wait 0.1");
 		Arm("gun1", "bot1");
 		Assert.True(Active("bot1gun1"));
-		// Both a little off the ground, where the bot takes no random jumps.
-		var bot = Pos("bot1") + new Vector3(0, 1, 0);
-		Obj("bot1").transform.position = bot;
+		var bot = Pos("bot1");
 		Obj("hero").transform.position = bot + new Vector3(30, 0, 0);
 		Do("wait 3");
 		Assert.Equal(180f, Turn("bot1", true));

@@ -63,8 +63,11 @@ public class LevelTests : GameTest
 	{
 		Battle();
 		Assert.True(Script<Rigidbody2D>("wheell").isKinematic);
-		Do("touch wheell hero");
-		Assert.False(Script<Rigidbody2D>("wheell").isKinematic);
+		var y = Pos("wheell").y;
+		Do("wait 1");
+		Assert.Equal(y, Pos("wheell").y);
+		Do("touch wheell hero", "wait 1");
+		Assert.True(Pos("wheell").y < y - 1);
 	}
 
 	[Fact]

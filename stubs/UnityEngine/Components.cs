@@ -14,7 +14,7 @@ namespace UnityEngine
 	{
 		public Vector2 velocity;
 		public bool isKinematic;
-		public float mass = 1;
+		public float mass = 1, gravityScale = 1;
 
 		public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
 		{
