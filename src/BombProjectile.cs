@@ -1,6 +1,7 @@
 /*
- * Launches a bomb sideways and bursts it 1.1 seconds after spawn or when it hits an object tagged
- * hero or bot. A burst spawns two afterFireBall objects and destroys the bomb 0.3 seconds later.
+ * Launches a bomb sideways and bursts it once, 1.1 seconds after spawn or when it hits an object
+ * tagged hero or bot, whichever comes first. A burst spawns two afterFireBall objects and destroys
+ * the bomb 0.3 seconds later.
  */
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -13,6 +14,7 @@ public class BombProjectile : MonoBehaviour
     private Animator anim;
     public float speed = 27;
     public GameObject afterFireBall;
+    bool boomcan = true;
 
     void Start()
     {
@@ -32,6 +34,10 @@ public class BombProjectile : MonoBehaviour
 
     void bang()
     {
+        // The timer and each hit before the bomb is gone call bang, so boomcan lets only the first
+        // one burst.
+        if (!boomcan) return;
+        boomcan = false;
         anim.SetInteger("Bomb", 2);
         Instantiate(afterFireBall, new Vector3(transform.position.x, transform.position.y - 0.2f, -0.3f), Quaternion.identity);
         Instantiate(afterFireBall, new Vector3(transform.position.x, transform.position.y - 0.2f, -0.3f), Quaternion.identity);

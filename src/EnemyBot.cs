@@ -279,11 +279,11 @@ public class EnemyBot : MonoBehaviour
 				audio.clip = dead;
 				audio.Play();
 				Invoke("plusik", 1f);
+				fuckdead();
 			}
 			death = true;
-			fuckdead();
 		}
-		if ((other.gameObject.tag == "box") & IsGrounded & !death & (Random.Range(1, 2) == 2)) { jump(); }
+		if ((other.gameObject.tag == "box") & IsGrounded & !death & (Random.Range(1, 3) == 2)) { jump(); }
 		if ((other.gameObject.tag == "hero") & !death) { reverseneedbacktoportal(); }
 	}
 

@@ -337,10 +337,10 @@ public class hero : MonoBehaviour
             if (!death) {
                 audio.clip = dead;
                 audio.Play();
+                fuckdead();
             }
             
             death = true;
-            fuckdead();
         }
 
     } 

@@ -2,7 +2,7 @@
  * When a bullet-tagged object hits or enters this object, the coin balance stored as text in
  * mon.txt under the persistent data path rises by 100. Six jumpcoin copies then spawn just below
  * it, and the object destroys itself. The collision and trigger handlers run the same steps, so it
- * pays out whether the bullet's collider is solid or a trigger.
+ * pays out whether the bullet's collider is solid or a trigger, and only the first hit pays.
  */
 using UnityEngine;
 
@@ -13,13 +13,18 @@ public class sunduck : MonoBehaviour
     /// Holds the balance only for the span of one handler.
     /// </summary>
     int coin;
+    /// <summary>
+    /// Set by the first payout: the object is only removed at the end of the frame, and a second
+    /// hit in that frame must not pay again.
+    /// </summary>
+    bool paid;
     System.IO.StreamWriter sw;
     System.IO.StreamReader sr;
     void OnCollisionEnter2D(Collision2D other)
     {
         // Only these five tags count as bullets; any other contact is ignored and the object
         // stays.
-        if (other.gameObject.tag == "bullet" || other.gameObject.tag == "bullet3" || other.gameObject.tag == "bullet7" || other.gameObject.tag == "bullet4" || other.gameObject.tag == "bullet5")
+        if (!paid && (other.gameObject.tag == "bullet" || other.gameObject.tag == "bullet3" || other.gameObject.tag == "bullet7" || other.gameObject.tag == "bullet4" || other.gameObject.tag == "bullet5"))
         {
             // If the file is missing or its first line is not an integer, the reader or int.Parse
             // throws and the rest of the handler does not run.
@@ -41,13 +46,14 @@ public class sunduck : MonoBehaviour
             Instantiate(jumpcoin, new Vector3(transform.position.x, transform.position.y - 0.2f, -0.3f), Quaternion.identity);
             Instantiate(jumpcoin, new Vector3(transform.position.x, transform.position.y - 0.2f, -0.3f), Quaternion.identity);
             Instantiate(jumpcoin, new Vector3(transform.position.x, transform.position.y - 0.2f, -0.3f), Quaternion.identity);
-            // Removal keeps this object from paying out again in later frames.
+            // Removal keeps this object from paying out again in later frames, paid in this one.
+            paid = true;
             Destroy(gameObject);
         }
     }
     void OnTriggerEnter2D(Collider2D other2)
     {
-        if (other2.tag == "bullet" || other2.tag == "bullet3" || other2.tag == "bullet7" || other2.tag == "bullet4" || other2.tag == "bullet5")
+        if (!paid && (other2.tag == "bullet" || other2.tag == "bullet3" || other2.tag == "bullet7" || other2.tag == "bullet4" || other2.tag == "bullet5"))
         {
             sr = new System.IO.StreamReader(Application.persistentDataPath + "/mon.txt");
             coin = int.Parse(sr.ReadLine());
@@ -62,6 +68,7 @@ public class sunduck : MonoBehaviour
             Instantiate(jumpcoin, new Vector3(transform.position.x, transform.position.y - 0.2f, -0.3f), Quaternion.identity);
             Instantiate(jumpcoin, new Vector3(transform.position.x, transform.position.y - 0.2f, -0.3f), Quaternion.identity);
             Instantiate(jumpcoin, new Vector3(transform.position.x, transform.position.y - 0.2f, -0.3f), Quaternion.identity);
+            paid = true;
             Destroy(gameObject);
         }
     }

@@ -185,11 +185,13 @@ public class BattleTests : GameTest
 	{
 		Battle();
 		Spawn(Script<EnemyBot>("bot1").gun4bulletLeft);
-		Do("touch bombleft(Clone) water");
+		Do("touch bombleft(Clone) water", "wait 0.9");
 		Assert.Equal(0, Count("debris(Clone)"));
-		Do("touch bombleft(Clone) hero");
+		Do("touch bombleft(Clone) hero", "touch bombleft(Clone) bot2");
 		Assert.Equal(2, Count("debris(Clone)"));
+		// The 1.1 s timer comes while the burst bomb is still there.
 		Do("wait 0.35");
+		Assert.Equal(2, Count("debris(Clone)"));
 		Assert.Equal(0, Count("bombleft(Clone)"));
 	}
 
