@@ -32,7 +32,7 @@ public class EnemyBot : MonoBehaviour
 	private StreamWriter sw;
 	private StreamReader sr;
 
-	private int coin;
+	private int hat;
 
 	private int goaway;
 	private int randport;
@@ -53,18 +53,18 @@ public class EnemyBot : MonoBehaviour
 		randomjump = Random.Range(30, 105);
 		distance = Random.Range(6f, 23f);
 		randport = Random.Range(1500, 2000);
-		coin = Random.Range(1, 12);
-		if (coin == 1) { hat1.SetActive(true); }
-		if (coin == 2) { hat2.SetActive(true); }
-		if (coin == 3) { hat3.SetActive(true); }
-		if (coin == 4) { hat4.SetActive(true); }
-		if (coin == 5) { hat5.SetActive(true); }
-		if (coin == 6) { hat6.SetActive(true); }
-		if (coin == 7) { hat7.SetActive(true); }
-		if (coin == 8) { hat8.SetActive(true); }
-		if (coin == 9) { hat9.SetActive(true); }
-		if (coin == 10) { hat10.SetActive(true); }
-		if (coin == 11) { hat11.SetActive(true); }
+		hat = Random.Range(1, 12);
+		if (hat == 1) { hat1.SetActive(true); }
+		if (hat == 2) { hat2.SetActive(true); }
+		if (hat == 3) { hat3.SetActive(true); }
+		if (hat == 4) { hat4.SetActive(true); }
+		if (hat == 5) { hat5.SetActive(true); }
+		if (hat == 6) { hat6.SetActive(true); }
+		if (hat == 7) { hat7.SetActive(true); }
+		if (hat == 8) { hat8.SetActive(true); }
+		if (hat == 9) { hat9.SetActive(true); }
+		if (hat == 10) { hat10.SetActive(true); }
+		if (hat == 11) { hat11.SetActive(true); }
 		if (lvl == 1) { transform.position = new Vector3(Random.Range(-56f, -46f), 2.8f, -1); }
 		if (lvl == 2) { transform.position = new Vector3(Random.Range(-60f, -43f), 3.7f, -1); }
 		if (lvl == 3) { transform.position = new Vector3(Random.Range(-59f, -45f), 4.3f, -1); }
@@ -238,7 +238,7 @@ public class EnemyBot : MonoBehaviour
 			Invoke("starStop", 4f);
 		}
 		if (other.gameObject.tag == "water") { 
-			starMan = false; death = true; fuckdead(); waterflash();}
+			starMan = false; death = true; die(); waterflash();}
 		if (((other.gameObject.tag == "bullet") & !death & !starMan) || ((other.gameObject.tag == "bulletforenemy") & !death & !starMan))
 		{
 			live = live - 9;
@@ -279,7 +279,7 @@ public class EnemyBot : MonoBehaviour
 				audio.clip = dead;
 				audio.Play();
 				Invoke("plusik", 1f);
-				fuckdead();
+				die();
 			}
 			death = true;
 		}
@@ -338,7 +338,7 @@ public class EnemyBot : MonoBehaviour
 				audio.clip = dead;
 				audio.Play();
 				Invoke("plusik", 1f);
-				fuckdead();
+				die();
 			}
 			death = true;
 		}
@@ -424,7 +424,7 @@ public class EnemyBot : MonoBehaviour
 		starMan = false;
 		GetComponent<Renderer>().material.color = new Color(1, 1, 1);
 	}
-	void fuckdead()
+	void die()
 	{
 		rb.velocity = Vector3.zero;
 		rb.AddForce(transform.up * 25f, ForceMode2D.Impulse);

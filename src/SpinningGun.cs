@@ -4,7 +4,7 @@ public class SpinningGun : MonoBehaviour
 
 	 private AudioSource audio;
 	 public bool canfire = true;
-	 private bool i = true;
+	 private bool cansound = true;
      public GameObject firebtn;
 	 private float posBtnFire;
 	 public AudioClip boom1;
@@ -30,20 +30,20 @@ public class SpinningGun : MonoBehaviour
 			 }
 		}
     else{
-           i = true;
+           cansound = true;
         }
 	}
 		
     void mah(){
-        if(i == true)
+        if(cansound == true)
 		{
-		i = false;
+		cansound = false;
 		Invoke("mah2", 0.3f);
 		audio.clip = boom1;
 		audio.Play();
 		}
     }
     void mah2(){
-        i = true;
+        cansound = true;
     }
 }

@@ -19,7 +19,7 @@ public class botgun7 : MonoBehaviour
     }
     bool Inv = true;
     private bool canfire;
-    bool i = true;
+    bool cansound = true;
 
     void FixedUpdate()
     {
@@ -41,7 +41,7 @@ public class botgun7 : MonoBehaviour
             }
         }else
         {
-            i = true;
+            cansound = true;
         }
     }
 
@@ -53,9 +53,9 @@ public class botgun7 : MonoBehaviour
 
     void mah()
     {
-        if (i)
+        if (cansound)
         {
-            i = false;
+            cansound = false;
             Invoke("mah2", 0.3f);
             audio.clip = boom1;
             audio.Play();
@@ -63,6 +63,6 @@ public class botgun7 : MonoBehaviour
         }
     void mah2()
     {
-        i = true;
+        cansound = true;
     }
 }

@@ -31,7 +31,7 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 	public GameObject nextlevelpanel;
 	public GameObject highlevel;
 
-	string pipka;
+	string language;
 	bool can;
 	public void OnPointerUp(PointerEventData eventData)
 	{
@@ -50,7 +50,7 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			sw.Write ("2");
 			sw.Close ();
 			sr = new StreamReader (Application.persistentDataPath + "/yaz.txt");
-			pipka = sr.ReadLine ();
+			language = sr.ReadLine ();
 			sr.Close ();
 			uro1.SetActive (false);
 			uro2.SetActive (true);
@@ -65,17 +65,17 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			zvannum.GetComponent <Text> ().text = "2";
 			zvannum2.GetComponent <Text> ().text = "3";
 			price.GetComponent<Text> ().text = "4500";
-			if (pipka == "en")
+			if (language == "en")
 				nameuro.GetComponent<Text> ().text = "Shorty";
-			if (pipka == "ru")
+			if (language == "ru")
 				nameuro.GetComponent<Text> ().text = "коротышка";
-			if (pipka == "en")
+			if (language == "en")
 				zvanopis2.GetComponent<Text> ().text = "Shorty";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvanopis2.GetComponent<Text> ().text = "коротышка";
-			if (pipka == "en")
+			if (language == "en")
 				zvan2opis2.GetComponent<Text> ().text = "Grande fan";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvan2opis2.GetComponent<Text> ().text = "фанат Окси";
 			can = false;
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent <menucamera> ().refreshtop ();
@@ -95,7 +95,7 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			sw.Write ("3");
 			sw.Close ();
 			sr = new StreamReader (Application.persistentDataPath + "/yaz.txt");
-			pipka = sr.ReadLine ();
+			language = sr.ReadLine ();
 			sr.Close ();
 			uro1.SetActive (false);
 			uro2.SetActive (false);
@@ -110,17 +110,17 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			zvannum.GetComponent <Text> ().text = "3";
 			zvannum2.GetComponent <Text> ().text = "4";
 			price.GetComponent<Text> ().text = "6000";
-			if (pipka == "en")
+			if (language == "en")
 				nameuro.GetComponent<Text> ().text = "Grande fan";
-			if (pipka == "ru")
+			if (language == "ru")
 				nameuro.GetComponent<Text> ().text = "фанат окси";
-			if (pipka == "en")
+			if (language == "en")
 				zvanopis2.GetComponent<Text> ().text = "Grande fan";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvanopis2.GetComponent<Text> ().text = "фанат окси";
-			if (pipka == "en")
+			if (language == "en")
 				zvan2opis2.GetComponent<Text> ().text = "Darth Vader";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvan2opis2.GetComponent<Text> ().text = "Дарт Вейдер";
 			can = false;
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent <menucamera> ().refreshtop ();
@@ -139,7 +139,7 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			sw.Write ("4");
 			sw.Close ();
 			sr = new StreamReader (Application.persistentDataPath + "/yaz.txt");
-			pipka = sr.ReadLine ();
+			language = sr.ReadLine ();
 			sr.Close ();
 			uro1.SetActive (false);
 			uro2.SetActive (false);
@@ -154,17 +154,17 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			zvannum.GetComponent <Text> ().text = "4";
 			zvannum2.GetComponent <Text> ().text = "5";
 			price.GetComponent<Text> ().text = "8500";
-			if (pipka == "en")
+			if (language == "en")
 				nameuro.GetComponent<Text> ().text = "Darth Vader";
-			if (pipka == "ru")
+			if (language == "ru")
 				nameuro.GetComponent<Text> ().text = "Дарт Вейдер";
-			if (pipka == "en")
+			if (language == "en")
 				zvanopis2.GetComponent<Text> ().text = "Darth Vader";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvanopis2.GetComponent<Text> ().text = "Дарт Вейдер";
-			if (pipka == "en")
+			if (language == "en")
 				zvan2opis2.GetComponent<Text> ().text = "Dad of Eminem";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvan2opis2.GetComponent<Text> ().text = "Отец Эминема";
 			can = false;
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent <menucamera> ().refreshtop ();
@@ -183,7 +183,7 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			sw.Write ("5");
 			sw.Close ();
 			sr = new StreamReader (Application.persistentDataPath + "/yaz.txt");
-			pipka = sr.ReadLine ();
+			language = sr.ReadLine ();
 			sr.Close ();
 			uro1.SetActive (false);
 			uro2.SetActive (false);
@@ -198,17 +198,17 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			zvannum.GetComponent <Text> ().text = "5";
 			zvannum2.GetComponent <Text> ().text = "6";
 			price.GetComponent<Text> ().text = "10000";
-			if (pipka == "en")
+			if (language == "en")
 				nameuro.GetComponent<Text> ().text = "Dad of Eminem";
-			if (pipka == "ru")
+			if (language == "ru")
 				nameuro.GetComponent<Text> ().text = "Отец Эминема";
-			if (pipka == "en")
+			if (language == "en")
 				zvanopis2.GetComponent<Text> ().text = "Dad of Eminem";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvanopis2.GetComponent<Text> ().text = "Отец Эминема";
-			if (pipka == "en")
+			if (language == "en")
 				zvan2opis2.GetComponent<Text> ().text = "Spongebob";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvan2opis2.GetComponent<Text> ().text = "Губка Боб";
 			can = false;
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent <menucamera> ().refreshtop ();
@@ -227,7 +227,7 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			sw.Write ("6");
 			sw.Close ();
 			sr = new StreamReader (Application.persistentDataPath + "/yaz.txt");
-			pipka = sr.ReadLine ();
+			language = sr.ReadLine ();
 			sr.Close ();
 			uro1.SetActive (false);
 			uro2.SetActive (false);
@@ -242,17 +242,17 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			zvannum.GetComponent <Text> ().text = "6";
 			zvannum2.GetComponent <Text> ().text = "7";
 			price.GetComponent<Text> ().text = "12000";
-			if (pipka == "en")
+			if (language == "en")
 				nameuro.GetComponent<Text> ().text = "Spongebob";
-			if (pipka == "ru")
+			if (language == "ru")
 				nameuro.GetComponent<Text> ().text = "Губка Боб";
-			if (pipka == "en")
+			if (language == "en")
 				zvanopis2.GetComponent<Text> ().text = "Spongebob";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvanopis2.GetComponent<Text> ().text = "Губка Боб";
-			if (pipka == "en")
+			if (language == "en")
 				zvan2opis2.GetComponent<Text> ().text = "Sweetheart";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvan2opis2.GetComponent<Text> ().text = "Сладкоешка";
 			can = false;
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent <menucamera> ().refreshtop ();
@@ -271,7 +271,7 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			sw.Write ("7");
 			sw.Close ();
 			sr = new StreamReader (Application.persistentDataPath + "/yaz.txt");
-			pipka = sr.ReadLine ();
+			language = sr.ReadLine ();
 			sr.Close ();
 			uro1.SetActive (false);
 			uro2.SetActive (false);
@@ -286,17 +286,17 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			zvannum.GetComponent <Text> ().text = "7";
 			zvannum2.GetComponent <Text> ().text = "8";
 			price.GetComponent<Text> ().text = "14000";
-			if (pipka == "en")
+			if (language == "en")
 				nameuro.GetComponent<Text> ().text = "Sweetheart";
-			if (pipka == "ru")
+			if (language == "ru")
 				nameuro.GetComponent<Text> ().text = "Сладкоешка";
-			if (pipka == "en")
+			if (language == "en")
 				zvanopis2.GetComponent<Text> ().text = "Sweetheart";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvanopis2.GetComponent<Text> ().text = "Сладкоешка";
-			if (pipka == "en")
+			if (language == "en")
 				zvan2opis2.GetComponent<Text> ().text = "Stark 3000";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvan2opis2.GetComponent<Text> ().text = "Старк 3000";
 			can = false;
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent <menucamera> ().refreshtop ();
@@ -315,7 +315,7 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			sw.Write ("8");
 			sw.Close ();
 			sr = new StreamReader (Application.persistentDataPath + "/yaz.txt");
-			pipka = sr.ReadLine ();
+			language = sr.ReadLine ();
 			sr.Close ();
 			uro1.SetActive (false);
 			uro2.SetActive (false);
@@ -330,17 +330,17 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			zvannum.GetComponent <Text> ().text = "8";
 			zvannum2.GetComponent <Text> ().text = "9";
 			price.GetComponent<Text> ().text = "16000";
-			if (pipka == "en")
+			if (language == "en")
 				nameuro.GetComponent<Text> ().text = "Stark 3000";
-			if (pipka == "ru")
+			if (language == "ru")
 				nameuro.GetComponent<Text> ().text = "Старк 3000";
-			if (pipka == "en")
+			if (language == "en")
 				zvanopis2.GetComponent<Text> ().text = "Stark 3000";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvanopis2.GetComponent<Text> ().text = "Старк 3000";
-			if (pipka == "en")
+			if (language == "en")
 				zvan2opis2.GetComponent<Text> ().text = "Peppa pig";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvan2opis2.GetComponent<Text> ().text = "Пеппа";
 			can = false;
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent <menucamera> ().refreshtop ();
@@ -359,7 +359,7 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			sw.Write ("9");
 			sw.Close ();
 			sr = new StreamReader (Application.persistentDataPath + "/yaz.txt");
-			pipka = sr.ReadLine ();
+			language = sr.ReadLine ();
 			sr.Close ();
 			uro1.SetActive (false);
 			uro2.SetActive (false);
@@ -374,17 +374,17 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			zvannum.GetComponent <Text> ().text = "9";
 			zvannum2.GetComponent <Text> ().text = "10";
 			price.GetComponent<Text> ().text = "32000";
-			if (pipka == "en")
+			if (language == "en")
 				nameuro.GetComponent<Text> ().text = "Peppa pig";
-			if (pipka == "ru")
+			if (language == "ru")
 				nameuro.GetComponent<Text> ().text = "Пеппа";
-			if (pipka == "en")
+			if (language == "en")
 				zvanopis2.GetComponent<Text> ().text = "Peppa pig";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvanopis2.GetComponent<Text> ().text = "Пеппа";
-			if (pipka == "en")
+			if (language == "en")
 				zvan2opis2.GetComponent<Text> ().text = "Illuminati";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvan2opis2.GetComponent<Text> ().text = "Иллюминат";
 			can = false;
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent <menucamera> ().refreshtop ();
@@ -403,7 +403,7 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			sw.Write ("10");
 			sw.Close ();
 			sr = new StreamReader (Application.persistentDataPath + "/yaz.txt");
-			pipka = sr.ReadLine ();
+			language = sr.ReadLine ();
 			sr.Close ();
 			uro1.SetActive (false);
 			uro2.SetActive (false);
@@ -417,17 +417,17 @@ public class buylevel : MonoBehaviour, IPointerUpHandler {
 			uro10.SetActive (true);
 			nextlevelpanel.SetActive (false);
 			zvannum.GetComponent <Text> ().text = "10";
-			if (pipka == "en")
+			if (language == "en")
 				nameuro.GetComponent<Text> ().text = "Illuminati";
-			if (pipka == "ru")
+			if (language == "ru")
 				nameuro.GetComponent<Text> ().text = "Иллюминат";
-			if (pipka == "en")
+			if (language == "en")
 				zvanopis2.GetComponent<Text> ().text = "Illuminati";
-			if (pipka == "ru")
+			if (language == "ru")
 				zvanopis2.GetComponent<Text> ().text = "Иллюминат";
-			if (pipka == "en")
+			if (language == "en")
 				highlevel.GetComponent<Text> ().text = "Highest rank";
-			if (pipka == "ru")
+			if (language == "ru")
 				highlevel.GetComponent<Text> ().text = "Высшее звание";
 			can = false;
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent <menucamera> ().refreshtop ();

@@ -10,7 +10,7 @@ public class camera : MonoBehaviour {
 	string[] loseword={"Надрали зад", "упс, сорян", "Потрачено", "Уделали", "Замочили", "Хмм... бывает ", "Отомсти", "Грохнули"};
 	string[] enwinword={"Easy","You won","You're cool", "it was cool", "Wow...", "like a boss", "Avenger", "Dusty loves you"};
 	string[] enloseword={"baaad...","Seriously?","They are cheaters", "Blood & Meat", "not Tony Stark", "Oops... you died", "Sorry, it happens", "It was difficult"};
-	string pipka;
+	string language;
 	private StreamWriter sw;
 	private StreamReader sr;
 	public GameObject bot;
@@ -34,33 +34,33 @@ public class camera : MonoBehaviour {
 		transform.position = who.position;
 		audio = GetComponent<AudioSource> ();
 		sr = new StreamReader (Application.persistentDataPath + "/yaz.txt");
-		pipka = sr.ReadLine ();
+		language = sr.ReadLine ();
 		sr.Close ();
-		if (pipka == "en")
+		if (language == "en")
 			canceltext.GetComponent<Text> ().text = "Abort a fight and accept defeat?";
-		if (pipka == "ru")
+		if (language == "ru")
 			canceltext.GetComponent<Text> ().text = "Прервать бой и принять поражение?";
 
-		if (pipka == "en")
+		if (language == "en")
 			pobelatext.GetComponent<Text> ().text = enwinword[UnityEngine.Random.Range(0,enwinword.Length)];
-		if (pipka == "ru")
+		if (language == "ru")
 			pobelatext.GetComponent<Text> ().text = winword[UnityEngine.Random.Range(0,winword.Length)];
 		
-		if (pipka == "en")
+		if (language == "en")
 			proigrtext.GetComponent<Text> ().text = enloseword[UnityEngine.Random.Range(0,enloseword.Length)];
-		if (pipka == "ru")
+		if (language == "ru")
 			proigrtext.GetComponent<Text> ().text = loseword[UnityEngine.Random.Range(0,loseword.Length)];
 
-		if (pipka == "en")
+		if (language == "en")
 			morecoinfalse.GetComponent<Text> ().text = "double coins";
-		if (pipka == "ru")
+		if (language == "ru")
 			morecoinfalse.GetComponent<Text> ().text = "удвоить монеты";
 
-		if (pipka == "en")
+		if (language == "en")
 			morecointrue.GetComponent<Text> ().text = "double coins";
-		if (pipka == "ru")
+		if (language == "ru")
 			morecointrue.GetComponent<Text> ().text = "удвоить монеты";
-		Debug.Log (pipka);
+		Debug.Log (language);
 	}
 	public void checking(){
 		Invoke ("final",	0.2f);

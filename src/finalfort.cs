@@ -9,7 +9,7 @@ public class finalfort : MonoBehaviour {
 	public GameObject CoinLabel;
 	public GameObject text2;
 	 private int score;
-	 private string pipka;
+	 private string language;
 	 private StreamWriter sw;
 	 private StreamReader sr;
 	 private int coin;

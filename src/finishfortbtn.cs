@@ -14,7 +14,7 @@ public class finishfortbtn : MonoBehaviour, IPointerUpHandler
 	public GameObject text1;
 	 private StreamWriter sw;
 	 private StreamReader sr;
-	 private string pipka;
+	 private string language;
 	public GameObject flag;
 
 	 public void OnPointerUp(PointerEventData eventData)
@@ -27,12 +27,12 @@ public class finishfortbtn : MonoBehaviour, IPointerUpHandler
 		 btnstop.SetActive(false);
 		 btnplay.SetActive(true);
 		 sr = new StreamReader(Application.persistentDataPath + "/yaz.txt");
-		 pipka = sr.ReadLine();
+		 language = sr.ReadLine();
 		 sr.Close();
-		 if (pipka == "en") {
+		 if (language == "en") {
 			 text1.GetComponent<Text>().text = "Come on, take as many coins as you can";
 		 }
-		 if (pipka == "ru") {
+		 if (language == "ru") {
 			 text1.GetComponent<Text>().text = "Ну же, забери как можно больше монет";
 		 }
 	 }

@@ -30,9 +30,9 @@ public class hero : MonoBehaviour
     int live = 180;
 
     /// <summary>
-    /// Holds the hat index parsed from hat.txt, not a coin count; values 1 to 11 pick a hat.
+    /// Holds the hat index parsed from hat.txt; values 1 to 11 pick a hat.
     /// </summary>
-    int coin;
+    int hat;
     float run = 5f;
     /// <summary>
     /// Jump counter: set to 1 by a ground jump, raised by each air jump, and air jumps are allowed
@@ -126,41 +126,41 @@ public class hero : MonoBehaviour
         audio = GetComponent<AudioSource>();
         // Only the first line of hat.txt is read and parsed as an integer.
         sr = new StreamReader (Application.persistentDataPath  + "/hat.txt");
-        coin = Int32.Parse(sr.ReadLine());
+        hat = Int32.Parse(sr.ReadLine());
         sr.Close();
 
         // At most one hat is shown; any value outside 1 to 11 leaves every hat hidden.
-        if (coin == 1) {
+        if (hat == 1) {
             hat1.SetActive (true);
         }
-        if (coin == 2) {
+        if (hat == 2) {
             hat2.SetActive (true);
         }
-        if (coin == 3) {
+        if (hat == 3) {
             hat3.SetActive (true);
         }
-        if (coin == 4) {
+        if (hat == 4) {
             hat4.SetActive (true);
         }
-        if (coin == 5) {
+        if (hat == 5) {
             hat5.SetActive (true);
         }
-        if (coin == 6) {
+        if (hat == 6) {
             hat6.SetActive (true);
         }
-        if (coin == 7) {
+        if (hat == 7) {
             hat7.SetActive (true);
         }
-        if (coin == 8) {
+        if (hat == 8) {
             hat8.SetActive (true);
         }
-        if (coin == 9) {
+        if (hat == 9) {
             hat9.SetActive (true);
         }
-        if (coin == 10) {
+        if (hat == 10) {
             hat10.SetActive (true);
         }
-        if (coin == 11) {
+        if (hat == 11) {
             hat11.SetActive (true);
         }
 
@@ -293,7 +293,7 @@ public class hero : MonoBehaviour
         if (other.gameObject.tag == "water") {
             starMan = false;
             death = true;
-            fuckdead ();
+            die ();
             waterflash ();
         }
 
@@ -337,7 +337,7 @@ public class hero : MonoBehaviour
             if (!death) {
                 audio.clip = dead;
                 audio.Play();
-                fuckdead();
+                die();
             }
             
             death = true;
@@ -394,7 +394,7 @@ public class hero : MonoBehaviour
 			if (!death) {
 				audio.clip = dead;
 				audio.Play ();
-				fuckdead ();
+				die ();
 			}
 
 			death = true;
@@ -498,7 +498,7 @@ public class hero : MonoBehaviour
     /// Death routine: clears velocity, bounces the hero up with an impulse of 25, sets Anim to 3
     /// and schedules RespawnHero.
     /// </summary>
-    void fuckdead() {
+    void die() {
        rb.velocity = Vector3.zero;
        rb.AddForce(transform.up * 25, ForceMode2D.Impulse);
 

@@ -52,7 +52,7 @@ public class menucamera : MonoBehaviour {
 	public Toggle checkbox;
 	public InputField InputF;
 	public Dropdown Drop;
-	private string pipka;
+	private string language;
 	public int topscore;
 	public GameObject text1;
 	public GameObject text2;
@@ -111,12 +111,12 @@ public class menucamera : MonoBehaviour {
 		else
 		{
 			sr= new StreamReader(Application.persistentDataPath+"/toggle.txt");
-			pipka=sr.ReadLine();
-			if (pipka == "on") {
+			language=sr.ReadLine();
+			if (language == "on") {
 				checkbox.isOn = true;
 				GameObject.FindGameObjectWithTag("GameController").GetComponent<soundforever>().StartMusic();
 			}
-			if (pipka == "off") {
+			if (language == "off") {
 				checkbox.isOn = false;
 			}
 			sr.Close();
@@ -144,12 +144,12 @@ public class menucamera : MonoBehaviour {
 		else
 		{
 			sr = new StreamReader(Application.persistentDataPath+"/yaz.txt");
-			pipka=sr.ReadLine();
-			if (pipka == "en") {
+			language=sr.ReadLine();
+			if (language == "en") {
 				Drop.value = 0;
 				toenglish ();
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				Drop.value = 1;
 				torussian ();
 			}
@@ -173,22 +173,22 @@ public class menucamera : MonoBehaviour {
 			currentRankNumber.GetComponent<Text> ().text = "1";
 			nextRankNumber.GetComponent<Text> ().text = "2";
 			price.GetComponent<Text> ().text = "3000";
-			if (pipka == "en") {
+			if (language == "en") {
 			nameuro.GetComponent<Text> ().text = "Lazy warrior";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				nameuro.GetComponent<Text> ().text = "Ленивый воин";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvanopis2.GetComponent<Text> ().text = "Lazy warrior";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvanopis2.GetComponent<Text> ().text = "Ленивый воин";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvan2opis2.GetComponent<Text> ().text = "Shorty";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvan2opis2.GetComponent<Text> ().text = "коротышка";
 			}
 		}
@@ -197,22 +197,22 @@ public class menucamera : MonoBehaviour {
 			currentRankNumber.GetComponent<Text> ().text = "2";
 			nextRankNumber.GetComponent<Text> ().text = "3";
 			price.GetComponent<Text> ().text = "4500";
-			if (pipka == "en") {
+			if (language == "en") {
 				nameuro.GetComponent<Text> ().text = "Shorty";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				nameuro.GetComponent<Text> ().text = "коротышка";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvanopis2.GetComponent<Text> ().text = "Shorty";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvanopis2.GetComponent<Text> ().text = "коротышка";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvan2opis2.GetComponent<Text> ().text = "Grande fan";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvan2opis2.GetComponent<Text> ().text = "фанат Окси";
 			}
 		}
@@ -221,22 +221,22 @@ public class menucamera : MonoBehaviour {
 			currentRankNumber.GetComponent<Text> ().text = "3";
 			nextRankNumber.GetComponent<Text> ().text = "4";
 			price.GetComponent<Text> ().text = "6000";
-			if (pipka == "en") {
+			if (language == "en") {
 				nameuro.GetComponent<Text> ().text = "Grande fan";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				nameuro.GetComponent<Text> ().text = "фанат окси";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvanopis2.GetComponent<Text> ().text = "Grande fan";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvanopis2.GetComponent<Text> ().text = "фанат окси";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvan2opis2.GetComponent<Text> ().text = "Darth Vader";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvan2opis2.GetComponent<Text> ().text = "Дарт Вейдер";
 			}
 		}
@@ -245,22 +245,22 @@ public class menucamera : MonoBehaviour {
 			currentRankNumber.GetComponent<Text> ().text = "4";
 			nextRankNumber.GetComponent<Text> ().text = "5";
 			price.GetComponent<Text> ().text = "8500";
-			if (pipka == "en") {
+			if (language == "en") {
 				nameuro.GetComponent<Text> ().text = "Darth Vader";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				nameuro.GetComponent<Text> ().text = "Дарт Вейдер";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvanopis2.GetComponent<Text> ().text = "Darth Vader";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvanopis2.GetComponent<Text> ().text = "Дарт Вейдер";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvan2opis2.GetComponent<Text> ().text = "Dad of Eminem";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvan2opis2.GetComponent<Text> ().text = "Отец Эминема";
 			}
 		}
@@ -269,22 +269,22 @@ public class menucamera : MonoBehaviour {
 			currentRankNumber.GetComponent<Text> ().text = "5";
 			nextRankNumber.GetComponent<Text> ().text = "6";
 			price.GetComponent<Text> ().text = "10000";
-			if (pipka == "en") {
+			if (language == "en") {
 				nameuro.GetComponent<Text> ().text = "Dad of Eminem";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				nameuro.GetComponent<Text> ().text = "Отец Эминема";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvanopis2.GetComponent<Text> ().text = "Dad of Eminem";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvanopis2.GetComponent<Text> ().text = "Отец Эминема";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvan2opis2.GetComponent<Text> ().text = "Spongebob";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvan2opis2.GetComponent<Text> ().text = "Губка Боб";
 			}
 		}
@@ -293,22 +293,22 @@ public class menucamera : MonoBehaviour {
 			currentRankNumber.GetComponent<Text> ().text = "6";
 			nextRankNumber.GetComponent<Text> ().text = "7";
 			price.GetComponent<Text> ().text = "12000";
-			if (pipka == "en") {
+			if (language == "en") {
 				nameuro.GetComponent<Text> ().text = "Spongebob";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				nameuro.GetComponent<Text> ().text = "Губка Боб";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvanopis2.GetComponent<Text> ().text = "Spongebob";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvanopis2.GetComponent<Text> ().text = "Губка Боб";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvan2opis2.GetComponent<Text> ().text = "Sweetheart";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvan2opis2.GetComponent<Text> ().text = "Сладкоешка";
 			}
 		}
@@ -317,22 +317,22 @@ public class menucamera : MonoBehaviour {
 			currentRankNumber.GetComponent<Text> ().text = "7";
 			nextRankNumber.GetComponent<Text> ().text = "8";
 			price.GetComponent<Text> ().text = "14000";
-			if (pipka == "en") {
+			if (language == "en") {
 				nameuro.GetComponent<Text> ().text = "Sweetheart";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				nameuro.GetComponent<Text> ().text = "Сладкоешка";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvanopis2.GetComponent<Text> ().text = "Sweetheart";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvanopis2.GetComponent<Text> ().text = "Сладкоешка";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvan2opis2.GetComponent<Text> ().text = "Stark 3000";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvan2opis2.GetComponent<Text> ().text = "Старк 3000";
 			}
 		}
@@ -341,22 +341,22 @@ public class menucamera : MonoBehaviour {
 			currentRankNumber.GetComponent<Text> ().text = "8";
 			nextRankNumber.GetComponent<Text> ().text = "9";
 			price.GetComponent<Text> ().text = "16000";
-			if (pipka == "en") {
+			if (language == "en") {
 				nameuro.GetComponent<Text> ().text = "Stark 3000";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				nameuro.GetComponent<Text> ().text = "Старк 3000";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvanopis2.GetComponent<Text> ().text = "Stark 3000";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvanopis2.GetComponent<Text> ().text = "Старк 3000";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvan2opis2.GetComponent<Text> ().text = "Peppa pig";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvan2opis2.GetComponent<Text> ().text = "Пеппа";
 			}
 		}
@@ -365,22 +365,22 @@ public class menucamera : MonoBehaviour {
 			currentRankNumber.GetComponent<Text> ().text = "9";
 			nextRankNumber.GetComponent<Text> ().text = "10";
 			price.GetComponent<Text> ().text = "32000";
-			if (pipka == "en") {
+			if (language == "en") {
 				nameuro.GetComponent<Text> ().text = "Peppa pig";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				nameuro.GetComponent<Text> ().text = "Пеппа";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvanopis2.GetComponent<Text> ().text = "Peppa pig";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvanopis2.GetComponent<Text> ().text = "Пеппа";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvan2opis2.GetComponent<Text> ().text = "Illuminati";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvan2opis2.GetComponent<Text> ().text = "Иллюминат";
 			}
 		}
@@ -388,22 +388,22 @@ public class menucamera : MonoBehaviour {
 			rankPanel10.SetActive (true);
 			nextlevelpanel.SetActive (false);
 			currentRankNumber.GetComponent<Text> ().text = "10";
-			if (pipka == "en") {
+			if (language == "en") {
 				nameuro.GetComponent<Text> ().text = "Illuminati";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				nameuro.GetComponent<Text> ().text = "Иллюминат";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				zvanopis2.GetComponent<Text> ().text = "Illuminati";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				zvanopis2.GetComponent<Text> ().text = "Иллюминат";
 			}
-			if (pipka == "en") {
+			if (language == "en") {
 				highlevel.GetComponent<Text> ().text = "Highest rank";
 			}
-			if (pipka == "ru") {
+			if (language == "ru") {
 				highlevel.GetComponent<Text> ().text = "Высшее звание";
 			}
 		}

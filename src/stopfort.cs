@@ -10,10 +10,10 @@ public class stopfort : MonoBehaviour, IPointerUpHandler
     AudioSource audio;
     public AudioClip click;
     /// <summary>
-    /// Goes false at the swap and back to true only when show runs, so a repeat after3second call
+    /// Goes false at the swap and back to true only when show runs, so a repeat stopspin call
     /// in that 1.1 second window changes nothing.
     /// </summary>
-    bool pizda = true;
+    bool ready = true;
     public GameObject flag;
     public GameObject arrow;
     public GameObject success;
@@ -26,18 +26,18 @@ public class stopfort : MonoBehaviour, IPointerUpHandler
 
     public void OnPointerUp(PointerEventData eventData)
     {
-        Invoke("after3second", 0.5f);
+        Invoke("stopspin", 0.5f);
         button.SetActive(false);
     }
 
-    void after3second()
+    void stopspin()
     {
-        if (pizda)
+        if (ready)
         {
             flag.SetActive(false);
             arrow.SetActive(true);
             Invoke("show", 1.1f);
-            pizda = false;
+            ready = false;
             audio.clip = click;
             audio.Play();
         }
@@ -46,6 +46,6 @@ public class stopfort : MonoBehaviour, IPointerUpHandler
     void show()
     {
         success.SetActive(true);
-        pizda = true;
+        ready = true;
     }
 }
