@@ -44,8 +44,7 @@ public class RandomBoomGun : MonoBehaviour {
 		if (i == 1) audio.clip = boom1;
 		if (i == 2) audio.clip = boom2;
 		audio.Play();
-		GameObject temp= Instantiate (bulletLeft, new Vector3(transform.position.x-0.75f, transform.position.y+0.1f, -1.45f), Quaternion.identity);
-		Destroy(temp, 0.25f);
+		Destroy(Instantiate (bulletLeft, new Vector3(transform.position.x-0.75f, transform.position.y+0.1f, -1.45f), Quaternion.identity), 0.25f);
 		reloadgun.SetActive(true);
 		Invoke("reloadguns", 0.75f);
 	}
@@ -55,8 +54,7 @@ public class RandomBoomGun : MonoBehaviour {
 		if (i == 1) audio.clip = boom1;
 		if (i == 2) audio.clip = boom2;
 		audio.Play();
-		GameObject temp= Instantiate (bulletRight, new Vector3(transform.position.x+0.75f, transform.position.y+0.1f, -1.45f), Quaternion.identity);
-		Destroy(temp, 0.25f);
+		Destroy(Instantiate (bulletRight, new Vector3(transform.position.x+0.75f, transform.position.y+0.1f, -1.45f), Quaternion.identity), 0.25f);
 		reloadgun.SetActive(true);
 		Invoke("reloadguns", 0.75f);
 	}

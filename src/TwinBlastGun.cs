@@ -38,8 +38,7 @@ public class TwinBlastGun : MonoBehaviour {
 
 	void gunfireleft() {
 			GameObject fB = Instantiate (fireBall, new Vector3(transform.position.x-0.5f, transform.position.y+0.07f, -1.45f), Quaternion.identity);
-			GameObject temp= Instantiate (bulletLeft, new Vector3(transform.position.x-1f, transform.position.y+0.07f, -1.2f), Quaternion.identity);
-			Destroy(temp, 0.36f);
+			Destroy(Instantiate (bulletLeft, new Vector3(transform.position.x-1f, transform.position.y+0.07f, -1.2f), Quaternion.identity), 0.36f);
 			Destroy(fB, 0.07f);
 			audio.clip = gun1boom;
 			audio.Play();
@@ -49,8 +48,7 @@ public class TwinBlastGun : MonoBehaviour {
 
 	void gunfireright() {
 			GameObject fB = Instantiate (fireBall, new Vector3(transform.position.x+0.5f, transform.position.y+0.07f, -1.45f), Quaternion.identity);
-			GameObject temp= Instantiate (bulletRight, new Vector3(transform.position.x+1f, transform.position.y+0.07f, -1.2f), Quaternion.identity);
-			Destroy(temp, 0.36f);
+			Destroy(Instantiate (bulletRight, new Vector3(transform.position.x+1f, transform.position.y+0.07f, -1.2f), Quaternion.identity), 0.36f);
 			Destroy(fB, 0.07f);
 			audio.clip = gun1boom;
 			audio.Play();

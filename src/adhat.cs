@@ -57,7 +57,7 @@ public class adhat : MonoBehaviour, IPointerUpHandler
     {
             // Overwrites dop.txt in the persistent data folder with the single character 1, so the
             // choice survives a restart.
-            sw = new StreamWriter(Application.persistentDataPath + "/" + "dop" + ".txt");
+            sw = new StreamWriter(Application.persistentDataPath + "/dop.txt");
             sw.Write("1");
             adhat2.SetActive(false);
             sw.Close();

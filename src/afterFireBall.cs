@@ -47,7 +47,7 @@ public class afterFireBall : MonoBehaviour {
         rndX = Random.Range(-4f, 4f);
         rndY = Random.Range(12f, 22f);
         rb = GetComponent<Rigidbody2D>();
-        rb.AddForce((Vector2)transform.up * rndY, ForceMode2D.Impulse);
+        rb.AddForce(transform.up * rndY, ForceMode2D.Impulse);
         // This keeps the vertical speed from the impulse (rndY divided by the body's mass) and
         // replaces the horizontal speed with rndX.
         rb.velocity = new Vector2(rndX, rb.velocity.y);

@@ -13,7 +13,7 @@ public class afterfireballnotsound : MonoBehaviour {
         rndX = Random.Range(-4f, 4f);
         rndY = Random.Range(12f, 22f);
         rb = GetComponent<Rigidbody2D>();
-        rb.AddForce((Vector2)transform.up * rndY, ForceMode2D.Impulse);
+        rb.AddForce(transform.up * rndY, ForceMode2D.Impulse);
         rb.velocity = new Vector2(rndX, rb.velocity.y);
     }
 }

@@ -51,7 +51,7 @@ public class bochka : MonoBehaviour {
         // Zeroing the velocity first makes the upward kick the same whatever the barrel was doing.
         // The impulse of 155 along its up axis then gives a speed of 155 divided by its mass.
         rb.velocity = Vector3.zero;
-        rb.AddForce((Vector2)transform.up * 155f, ForceMode2D.Impulse);
+        rb.AddForce(transform.up * 155f, ForceMode2D.Impulse);
         // Sets the Animator integer Bam to 2, and the controller's transitions decide which state
         // plays.
         anim.SetInteger("Bam", 2);

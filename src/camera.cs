@@ -71,13 +71,13 @@ public class camera : MonoBehaviour {
 		if (check & GameObject.FindGameObjectsWithTag ("hero").Length == 0 & GameObject.FindGameObjectsWithTag ("bot").Length != 0) {
 			losegame ();
 			check = false;
-			this.bot.SetActive (false);
+			bot.SetActive (false);
 			bot2.SetActive (false);
 		}
 		if (check & GameObject.FindGameObjectsWithTag ("hero").Length != 0 & GameObject.FindGameObjectsWithTag ("bot").Length == 0) {
 			wingame ();
 			check = false;
-			this.bot.SetActive (false);
+			bot.SetActive (false);
 			bot2.SetActive (false);
 		}
 	}
